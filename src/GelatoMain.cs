@@ -22,9 +22,9 @@ namespace Agilent.N5530S
 
             // Check the DPI to be 96.
             RegistryKey screenDPI = Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\Windows NT\\CurrentVersion\\FontDPI");
-            // The cast assumes LogPixels is stored as a DWORD; any other setting than 96 blocks
-            // startup before the main form is created.
-            if (((int)screenDPI.GetValue("LogPixels")) != 96)
+            // A missing key or LogPixels value, or one not stored as a DWORD, counts as a setting other
+            // than 96; any other setting than 96 blocks startup before the main form is created.
+            if (((screenDPI?.GetValue("LogPixels") as int?) ?? 0) != 96)
             {
                 string msgDPI = " Agilent N5530S is not compatible with your computer's current DPI setting.\n" +
                                 "To run this software, please adjust your DPI setting:\n" +
