@@ -24,7 +24,7 @@ namespace Agilent.N5530S
             RegistryKey screenDPI = Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\Windows NT\\CurrentVersion\\FontDPI");
             // A missing key or LogPixels value, or one not stored as a DWORD, counts as a setting other
             // than 96; any other setting than 96 blocks startup before the main form is created.
-            if (((screenDPI?.GetValue("LogPixels") as int?) ?? 0) != 96)
+            if ((screenDPI?.GetValue("LogPixels") as int?) != 96)
             {
                 string msgDPI = " Agilent N5530S is not compatible with your computer's current DPI setting.\n" +
                                 "To run this software, please adjust your DPI setting:\n" +
